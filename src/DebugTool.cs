@@ -7,6 +7,8 @@ using UnityEngine;
 
 public partial class DebugTool : MonoBehaviour
 {
+    public static DebugTool Instance;
+
     void Awake()
     {
         // The last instance to wake becomes Instance; DebugToolStart only creates one when no root

@@ -6,6 +6,13 @@ namespace EvneTix.ChannelAds.Common
 {
     public partial class ChannelAdsClient : AndroidJavaProxy
     {
+        private AndroidJavaObject AdsView;
+
+        public ChannelAdsClient() : base("com.evnetix.channelads.ChannelAdsListener")
+        {
+            AdsView = new AndroidJavaObject("com.evnetix.channelads.ChannelAdsView", this);
+        }
+
         #region 广告事件处理
         /// <summary>
         /// Raised from the Java side through this AndroidJavaProxy, so handlers may run off Unity's

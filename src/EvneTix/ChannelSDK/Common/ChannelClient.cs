@@ -6,6 +6,13 @@ namespace EvneTix.ChannelSDK.Common
 {
     public partial class ChannelClient : AndroidJavaProxy
     {
+        private AndroidJavaObject channelClient;
+
+        public ChannelClient() : base("com.evnetix.channelsdk.ChannelListener")
+        {
+            channelClient = new AndroidJavaObject("com.evnetix.channelsdk.ChannelSDK", this);
+        }
+
         #region 支付事件处理
         /// <summary>
         /// These events are raised from Java callbacks through this proxy; the sender is this
