@@ -3,6 +3,7 @@
 using System;
 using System.IO;
 using EvneTix.ChannelAds.Common;
+using EvneTix.ChannelSDK.Common;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -21,6 +22,7 @@ public static class Program
         Console.WriteLine(File.ReadAllText(Application.persistentDataPath + "/scenelog.txt"));
 
         PlayAds();
+        PlayChannel();
     }
 
     private static void PlayAds()
@@ -44,5 +46,26 @@ public static class Program
         ads.ShowChannelAds();
         ads.HideChannelAds();
         Console.WriteLine("IsLoaded: " + ads.IsLoaded());
+    }
+
+    private static void PlayChannel()
+    {
+        var channel = new ChannelClient();
+        channel.OnInitializeFailed += (s, e) => Console.WriteLine("OnInitializeFailed: " + e.Message);
+        channel.OnPurchaseFailed += (s, e) => Console.WriteLine("OnPurchaseFailed: " + e.Message);
+        channel.OnPurchaseSuccess += (s, e) => Console.WriteLine("OnPurchaseSuccess: " + e.Message);
+        channel.OnResumePurchase += (s, e) => Console.WriteLine("OnResumePurchase: " + e.Message);
+        channel.OnTixianSuccess += (s, e) => Console.WriteLine("OnTixianSuccess");
+
+        channel.InitStoreClient();
+        channel.ConstructItem(new ProductInfo("gems_60", "60 Gems", "A small bag of gems", "6.00"));
+        channel.ConstructItem(new ProductInfo("no_ads", "No Ads", "Removes the ads", "12.00"));
+        foreach (var product in channel.GetProductInfos())
+            Console.WriteLine("Product: " + product.getProductID() + ", " + product.getProductName() + ", " + product.getProductPrice());
+        channel.InitiatePurchase("gems_60");
+        channel.TrackEvent("level_start", "1");
+        Console.WriteLine("GetServiceTimeWithAdFullVideo: " + channel.GetServiceTimeWithAdFullVideo());
+        channel.ShowTips("Welcome back");
+        channel.ShowFriendGameList();
     }
 }
