@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using UnityEngine;
 
 
@@ -85,9 +86,8 @@ public partial class DebugTool : MonoBehaviour
     public void WriteGameObject(GameObject obj, StringBuilder sb)
     {
         sb.AppendLine("{");
-        // Names and Text contents are inserted without escaping, so quotes or backslashes in them
-        // break the JSON.
-        sb.AppendLine("\"name\":\"" + obj.name + "\",");
+        // Names and Text contents go through Escape, so quotes, backslashes and line breaks keep the JSON valid.
+        sb.AppendLine("\"name\":\"" + Escape(obj.name) + "\",");
         sb.AppendLine("\"components\":[");
         var cps = obj.GetComponents<Component>();
         for (int i = 0; i < cps.Length; i++)
@@ -105,7 +105,7 @@ public partial class DebugTool : MonoBehaviour
             if (cps[i] is UnityEngine.UI.Text)
             {
                 sb.Append(",");
-                sb.AppendLine("\"text\":\"" + (cps[i] as UnityEngine.UI.Text).text + "\"");
+                sb.AppendLine("\"text\":\"" + Escape((cps[i] as UnityEngine.UI.Text).text) + "\"");
             }
 
             sb.AppendLine("}");
@@ -124,5 +124,11 @@ public partial class DebugTool : MonoBehaviour
         sb.AppendLine("]");
 
         sb.AppendLine("}");
+    }
+
+    static string Escape(string value)
+    {
+        // Quotes, backslashes and control characters become JSON \u escapes.
+        return Regex.Replace(value, @"[""\\\x00-\x1f]", m => "\\u" + ((int)m.Value[0]).ToString("x4"));
     }
 }

@@ -4,6 +4,7 @@ using com.evnetix.channelsdk;
 using EvneTix.ChannelSDK.Common;
 using UnityEngine;
 using Xunit;
+using ProductInfo = EvneTix.ChannelSDK.Common.ProductInfo;
 
 public class ChannelClientTests
 {
@@ -143,7 +144,7 @@ public class ChannelClientTests
     [Fact]
     public void CallReachesTheJavaMethodOfThatName()
     {
-        channel.Call("ConstructItem", new object[] { gems });
+        channel.Call("ConstructItem", new object[] { channel.Call<AndroidJavaObject>("ConstructProductInfo", new object[] { "gems", "Gems", "A bag of gems", "6.00" }) });
         channel.Call("OnExit");
 
         Assert.Equal("gems", channel.Call<AndroidJavaObject>("GetProductInfo", new object[] { "gems" }).Call<string>("getProductID"));

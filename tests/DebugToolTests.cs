@@ -36,18 +36,18 @@ public class DebugToolTests
     public void EndedTouchDumpsTheSceneAsJson()
     {
         var root = new GameObject("DumpRoot");
-        var child = new GameObject("DumpChild");
+        var child = new GameObject("Dump \"Child\"");
         child.transform.SetParent(root.transform);
-        child.AddComponent<Text>().text = "some words";
+        child.AddComponent<Text>().text = "some words\non C:\\two lines";
 
         var dumped = DumpRoots().Single(r => r.GetProperty("name").GetString() == "DumpRoot");
 
         Assert.Equal("Transform", dumped.GetProperty("components")[0].GetProperty("type").GetString());
         var dumpedChild = dumped.GetProperty("children").EnumerateArray().Single();
-        Assert.Equal("DumpChild", dumpedChild.GetProperty("name").GetString());
+        Assert.Equal("Dump \"Child\"", dumpedChild.GetProperty("name").GetString());
         var text = dumpedChild.GetProperty("components")[1];
         Assert.Equal("Text", text.GetProperty("type").GetString());
-        Assert.Equal("some words", text.GetProperty("text").GetString());
+        Assert.Equal("some words\non C:\\two lines", text.GetProperty("text").GetString());
     }
 
     [Fact]

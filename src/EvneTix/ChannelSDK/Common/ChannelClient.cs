@@ -64,10 +64,10 @@ namespace EvneTix.ChannelSDK.Common
         /// 初始化支付商品
         /// </summary>
         public void ConstructItem(ProductInfo[] _info){
-            // The cast leaves the array unchanged, and the C# ProductInfo objects are sent to Java
-            // as they are.
+            // The cast leaves the array unchanged; each product goes to Java as a Java product object,
+            // as the single-product overload builds it.
             ProductInfo[] infos = _info as ProductInfo[];
-            channelClient.Call("ConstructItem",infos);
+            foreach (var info in infos) ConstructItem(info);
         }
 
         /// <summary>

@@ -5,7 +5,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using EvneTix.ChannelSDK.Common;
 using UnityEngine;
 
 namespace com.evnetix.channelsdk
