@@ -22,10 +22,10 @@ public partial class DebugTool : MonoBehaviour
     {
         // Only the first touch is checked, and every lifted finger on it rewrites the file.
         if (Input.touchCount > 0 && Input.touches[0].phase == TouchPhase.Ended)
-            DebugAllHireacy();
+            DebugAllHierarchy();
     }
 
-    void DebugAllHireacy()
+    void DebugAllHierarchy()
     {
         // Collects the roots of all active loaded Transforms, skipping any with hide flags set,
         // and writes each root once.
