@@ -64,10 +64,9 @@ namespace EvneTix.ChannelSDK.Common
         /// 初始化支付商品
         /// </summary>
         public void ConstructItem(ProductInfo[] _info){
-            // The cast leaves the array unchanged; each product goes to Java as a Java product object,
-            // as the single-product overload builds it.
-            ProductInfo[] infos = _info as ProductInfo[];
-            foreach (var info in infos) ConstructItem(info);
+            // Each product goes to Java as a Java product object, as the single-product overload
+            // builds it.
+            foreach (var info in _info) ConstructItem(info);
         }
 
         /// <summary>
@@ -102,9 +101,8 @@ namespace EvneTix.ChannelSDK.Common
             for (int i = 0; i < productinfos.Length; i++)
             {
                 var info = productinfos[i];
-                ProductInfo pinfo = new ProductInfo(info.Call<string>("getProductID"), info.Call<string>("getProductName"),
+                pArray[i] = new ProductInfo(info.Call<string>("getProductID"), info.Call<string>("getProductName"),
                 info.Call<string>("getProductDes"), info.Call<string>("getProductPrice"));
-                pArray[i] = pinfo;
             }
             return pArray;
         }
